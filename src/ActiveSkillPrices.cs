@@ -1,0 +1,6 @@
+public static class ActiveSkillPrices
+{
+	public static void fill_skillbaseprices()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AtomizeOnClick : MonoBehaviour
+{
+	public void kill_animation()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DailyReward : MonoBehaviour
+{
+	public void checkDailyReward()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HP_line : MonoBehaviour
+{
+	public void set_allhp()
+	{
+	}
+}

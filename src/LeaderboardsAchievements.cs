@@ -1,0 +1,6 @@
+public static class LeaderboardsAchievements
+{
+	public static void report_allachieves()
+	{
+	}
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class STATIC_ATTR : MonoBehaviour
+{
+	public static double money;
+	public static long gems;
+	public static double sunstones;
+	public static int level = 1;
+	public static int max_level = 1;
+	public static int hearts_maximum = 3;
+	public static int hearts_current = hearts_maximum;
+	public static int check_or_change_counter = 10;
+	public static int change_block_flag, chest_monster_flag, bosskiled_levelcomplete_flag, buff_activated_flag;
+	public static int show_warnings_flag = 1;
+	public static int just_ucheck_show_warnings_flag, always_continue_flag, achievment_ready_to_claim_flag;
+	public static int current_bg_index, monsterdeath_sound_category, monstergrowl_sound_category;
+	public static int DEBUGDEBUGSOOKA, crits_write_pos, sunstone_chest_chance_level, fury_x3_value, fury_x4_value;
+
+	public static int rain_of_blades_level, vorpal_sword_level, smash_level, call_to_arms_level, wrath_of_sky_level;
+	public static int cash_magnet_level, timetravel_level, fury_level, banner_of_light_level, rain_of_gold_level;
+
+	public static float sound = 1, music = 1;
+	public static float vorpal_sword_multiplier = 1, smash_multiplier = 0, call_to_arms_multiplier = 0;
+	public static float cash_magnet_multiplier = 1, banner_of_light_multiplier = 1;
+	public static float sunstone_crit_damage_mltpr = 1, sunstone_ppl_damage_mltpr = 1, sunstone_tap_damage_mltpr = 1;
+	public static float sunstone_coin_drop_mltpr = 1, sunstone_less_bosshp_mltpr = 1;
+
+	public static double click_damage = 1, tapgun_bonus_total, total_dps_count, passive_money_for_show, total_coins_collected;
+	public static long click_counter_count, total_monsters_killed;
+	public static long achvmnt_maxlevel = 1, achvmnt_chestsOpen, achvmnt_BossesDefeated, achvmnt_BonusesCatched, achvmnt_TapsTotal;
+	public static long achvmnt_SoldiersUpgradesCount, achvmnt_ResetWorldCount, achvmnt_CriticalHitsCount, achvmnt_CriticalHitsInSecond;
+	public static long achvmnt_BoomsUsed, achvmnt_FreeBoostUsed, achvmnt_TasksComplete;
+	public static double achvmnt_sunstonesTotalCollected, achvmnt_TapDamageMaxAtOnce, achvmnt_PplDPSMax, achvmnt_SpendTimeInGame;
+
+	public static int tapgun_pplzdamage_bonus_percent;
+	public static int i_found_a_penny_cost = 10, restore_all_hearts_cost = 15, restore_one_heart_cost = 5;
+	public static int boom_cost = 10, zero_hour_cost = 20, robofinger_cost = 25;
+
+	public static double[] crit_hits_time = new double[20];
+	public static int[] nextGemRewardClaimIndex = new int[18];
+	public static int[] tapgun_bonuses_bought_flags = new int[10];
+	public static Vector2 money_text_position = new Vector2(0f, 7.5f);
+
+	public static spawner spwnr;
+	public static sound_buy BuySound;
+	public static sound_skillused SkillUsedSound;
+	public static sound_buttons SoundButtons;
+	public static sound_tasksachieves TasksAchieves;
+
+	public GameObject nextlevelanimtion_gameobject;
+	public MercUpgradeInfo mercupgradeinfo;
+
+	public static string double_to_string(double value)
+	{
+		return value.ToString("0");
+	}
+
+	public static void doubleToString2(double value, ref Text text)
+	{
+		text.text = double_to_string(value);
+	}
+
+	public static Color color_to_float(int r, int g, int b)
+	{
+		return new Color(r / 255f, g / 255f, b / 255f);
+	}
+}

@@ -1,0 +1,14 @@
+public static class SaveLoad
+{
+	public static void SaveGame()
+	{
+	}
+
+	public static void LoadGame()
+	{
+	}
+
+	public static void DeleteSave()
+	{
+	}
+}

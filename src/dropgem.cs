@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class dropgem : MonoBehaviour
+{
+	public Transform trans;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class monster_growl : MonoBehaviour
+{
+	public void playmonstergrowlsound()
+	{
+	}
+}

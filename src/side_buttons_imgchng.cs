@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class side_buttons_imgchng : MonoBehaviour
+{
+	public int active_flag;
+}

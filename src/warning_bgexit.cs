@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class warning_bgexit : MonoBehaviour
+{
+	public void exit()
+	{
+	}
+}
