@@ -1,7 +1,10 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class DailyReward : MonoBehaviour
 {
+	public Text amount_text;
+
 	public void checkDailyReward()
 	{
 	}

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class sound_skillused : MonoBehaviour
 {
+	public AudioSource source;
+	public AudioClip clip;
+
 	public void Play_SkillUsedSound()
 	{
 	}

@@ -48,6 +48,13 @@ namespace UnityEngine.UI
 
     public class InputField : MonoBehaviour
     {
-        public string text = "";
+        /// <summary>The Text that shows what is typed.</summary>
+        public Text textComponent;
+        string value = "";
+        public string text
+        {
+            get { return value; }
+            set { this.value = value; if (textComponent != null) textComponent.text = value; }
+        }
     }
 }

@@ -134,6 +134,13 @@ namespace UnityEngine
             return default(T);
         }
 
+        public T[] GetComponents<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in components) if (c is T t) found.Add(t);
+            return found.ToArray();
+        }
+
         public Component GetComponent(Type type)
         {
             foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
@@ -442,6 +449,12 @@ namespace UnityEngine
                     }
                 }
             }
+        }
+
+        /// <summary>The scene's root objects, in the order they were made; prefabs are not among them.</summary>
+        public static GameObject[] SceneRoots()
+        {
+            return objects.FindAll(g => g.transform.parent == null && !g.isPrefab).ToArray();
         }
 
         /// <summary>Ends the game: OnApplicationQuit goes to the scene's behaviours once.</summary>

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,6 +19,19 @@ public abstract class GameTest
 		foreach (Assembly assembly in new[] { typeof(UnityEngine.Object).Assembly, typeof(spawner).Assembly })
 			foreach (Type type in assembly.GetTypes())
 				if (type.TypeInitializer != null && !type.ContainsGenericParameters)
-					type.TypeInitializer.Invoke(null, null);
+				{
+					// The runtime runs a type initializer once; a method that calls it runs it again.
+					DynamicMethod reset = new DynamicMethod("reset", null, Type.EmptyTypes, type.Module, true);
+					ILGenerator il = reset.GetILGenerator();
+					il.Emit(OpCodes.Call, type.TypeInitializer);
+					il.Emit(OpCodes.Ret);
+					((Action)reset.CreateDelegate(typeof(Action)))();
+				}
+	}
+
+	/// <summary>Runs the example's commands, as a player types them, and returns what they print.</summary>
+	protected static string Run(params string[] commands)
+	{
+		return string.Concat(commands.Select(Host.Run));
 	}
 }
