@@ -51,6 +51,34 @@ public class STATIC_ATTR : MonoBehaviour
 	public GameObject nextlevelanimtion_gameobject;
 	public MercUpgradeInfo mercupgradeinfo;
 
+	/// <summary>
+	/// Loads the saved game before any other script reads the state, then finds the spawner and
+	/// the sound players on this object.
+	/// </summary>
+	void Awake()
+	{
+		SaveLoad.LoadGame();
+		spwnr = GameObject.FindGameObjectWithTag("spawnertag").GetComponent<spawner>();
+		BuySound = GetComponent<sound_buy>();
+		SkillUsedSound = GetComponent<sound_skillused>();
+		SoundButtons = GetComponent<sound_buttons>();
+		TasksAchieves = GetComponent<sound_tasksachieves>();
+	}
+
+	void Update()
+	{
+		if (plates_event_agregator.saveflag == 1)
+		{
+			plates_event_agregator.saveflag = 0;
+			SaveLoad.SaveGame();
+		}
+	}
+
+	void OnApplicationQuit()
+	{
+		SaveLoad.SaveGame();
+	}
+
 	public static string double_to_string(double value)
 	{
 		return value.ToString("0");
