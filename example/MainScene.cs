@@ -343,7 +343,8 @@ public static partial class Scenes
 	/// <summary>The tap-gun plate with the shop's open button, and the shop panel with its ten rows.</summary>
 	static void TapGunPanels(GameObject panel, GameObject canvas)
 	{
-		tap_skills_plate plate = Obj<tap_skills_plate>("TapGun", panel);
+		// The plate keeps the tap damage of its level, so it stays on screen while the panel is closed.
+		tap_skills_plate plate = Obj<tap_skills_plate>("TapGun", canvas);
 		plate.current_skillbonus_text = Label("Bonus", plate.gameObject);
 		TapGunSkills shop = Obj<TapGunSkills>("TapGunShop", canvas, false);
 		Btn("OpenShop", panel, shop.ShowMe);
