@@ -326,7 +326,7 @@ public static partial class Scenes
 			foreach (int count in new[] { 1, 10, 100, 1000 })
 			{
 				int hire = count;
-				Label("Price", Btn("Hire" + count, row, () => mercs.BuyXsoldiers(soldier, hire)).gameObject);
+				Btn("Hire" + count, row, () => mercs.BuyXsoldiers(soldier, hire));
 			}
 			MercSkillPlateMercUpgrade plate = Obj<MercSkillPlateMercUpgrade>("Upgrade", row);
 			plate.soldier_number = i;
@@ -347,7 +347,8 @@ public static partial class Scenes
 		tap_skills_plate plate = Obj<tap_skills_plate>("TapGun", canvas);
 		plate.current_skillbonus_text = Label("Bonus", plate.gameObject);
 		TapGunSkills shop = Obj<TapGunSkills>("TapGunShop", canvas, false);
-		Btn("OpenShop", panel, shop.ShowMe);
+		// The shop opens scrolled to the first row that can be bought.
+		Btn("OpenShop", panel, () => shop.can_buy_any_tapgun_skill_upgrade(), shop.ShowMe);
 		shop.TapGunPlate = plate;
 		shop.lvlText = Label("Level", shop.gameObject);
 		shop.dpsText = Label("DPS", shop.gameObject);
@@ -355,12 +356,14 @@ public static partial class Scenes
 		shop.TapGunSkillScrollViewContent = content.AddComponent<RectTransform>() as RectTransform;
 		content.AddComponent<TutorialToStartPosY>();
 		shop.full_strings = new GameObject[10];
+		// The rows' fixed texts: the bonus of each row and the tap-gun level that unlocks it.
+		int[] percents = { 1, 1, 1, 1, 1, 1, 2, 2, 2, 3 }, levels = { 10, 25, 50, 75, 100, 125, 150, 200, 500, 1000 };
 		for (int i = 0; i < 10; i++)
 		{
 			int index = i;
 			GameObject row = Obj("Row" + i, content);
 			row.AddComponent<Image>();
-			Label("Description", row);
+			Label("Description", row, "+" + percents[i] + "% of the mercenaries' DPS to a tap, from level " + levels[i]);
 			Button buy = Btn("Buy", row, () => shop.buy_skill_with_index(index));
 			buy.gameObject.AddComponent<Image>();
 			Label("Cost", buy.gameObject);
