@@ -18,6 +18,11 @@ public abstract class GameTest
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
 		foreach (Assembly assembly in new[] { typeof(UnityEngine.Object).Assembly, typeof(spawner).Assembly })
 			foreach (Type type in assembly.GetTypes())
+			{
+				// A type initializer leaves alone the fields with no initializer or a default one.
+				if (!type.ContainsGenericParameters)
+					foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
 				if (type.TypeInitializer != null && !type.ContainsGenericParameters)
 				{
 					// The runtime runs a type initializer once; a method that calls it runs it again.
@@ -27,6 +32,7 @@ public abstract class GameTest
 					il.Emit(OpCodes.Ret);
 					((Action)reset.CreateDelegate(typeof(Action)))();
 				}
+			}
 	}
 
 	/// <summary>Runs the example's commands, as a player types them, and returns what they print.</summary>
