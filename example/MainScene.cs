@@ -137,6 +137,7 @@ public static partial class Scenes
 
 		sp.NextLevelAnimation = Obj("NextLevel", canvas, false);
 		sp.NextLevelAnimation.AddComponent<Animator>();
+		Label("Text", sp.NextLevelAnimation, "Next level!");
 		stat.nextlevelanimtion_gameobject = sp.NextLevelAnimation;
 
 		// The x2 damage buff, robofinger and the ad offers.

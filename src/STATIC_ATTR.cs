@@ -1,6 +1,11 @@
+using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// The game's state, kept in statics that every script reads and writes, as a new game starts.
+/// </summary>
 public class STATIC_ATTR : MonoBehaviour
 {
 	public static double money;
@@ -37,6 +42,9 @@ public class STATIC_ATTR : MonoBehaviour
 	public static int i_found_a_penny_cost = 10, restore_all_hearts_cost = 15, restore_one_heart_cost = 5;
 	public static int boom_cost = 10, zero_hour_cost = 20, robofinger_cost = 25;
 
+	/// <summary>
+	/// Ring of the OA dates of the latest crits; spawner writes it at crits_write_pos.
+	/// </summary>
 	public static double[] crit_hits_time = new double[20];
 	public static int[] nextGemRewardClaimIndex = new int[18];
 	public static int[] tapgun_bonuses_bought_flags = new int[10];
@@ -50,6 +58,11 @@ public class STATIC_ATTR : MonoBehaviour
 
 	public GameObject nextlevelanimtion_gameobject;
 	public MercUpgradeInfo mercupgradeinfo;
+	/// <summary>
+	/// Seconds that the next-level animation plays before it hides itself.
+	/// </summary>
+	public float nextlevelanimation_length = 2.5f;
+	float nextlevelanimation_timer;
 
 	/// <summary>
 	/// Loads the saved game before any other script reads the state, then finds the spawner and
@@ -65,8 +78,30 @@ public class STATIC_ATTR : MonoBehaviour
 		TasksAchieves = GetComponent<sound_tasksachieves>();
 	}
 
+	/// <summary>
+	/// Keeps the achievement statistics that have a source, and ends the next-level animation
+	/// after a first-time boss win, so that music and hit sounds come back.
+	/// </summary>
 	void Update()
 	{
+		achvmnt_maxlevel = max_level;
+		achvmnt_TapsTotal = click_counter_count;
+		if (Mercenaries.allmercs_damage > achvmnt_PplDPSMax) achvmnt_PplDPSMax = Mercenaries.allmercs_damage;
+		achvmnt_SpendTimeInGame += Time.deltaTime;
+		long crits_in_second = crits_within_one_second();
+		if (crits_in_second > achvmnt_CriticalHitsInSecond) achvmnt_CriticalHitsInSecond = crits_in_second;
+
+		if (bosskiled_levelcomplete_flag == 1 && nextlevelanimtion_gameobject.activeSelf)
+		{
+			nextlevelanimation_timer += Time.deltaTime;
+			if (nextlevelanimation_timer >= nextlevelanimation_length)
+			{
+				nextlevelanimation_timer = 0;
+				nextlevelanimtion_gameobject.SetActive(false);
+				bosskiled_levelcomplete_flag = 0;
+			}
+		}
+
 		if (plates_event_agregator.saveflag == 1)
 		{
 			plates_event_agregator.saveflag = 0;
@@ -74,14 +109,47 @@ public class STATIC_ATTR : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The most crits of the ring that fall within one second of each other.
+	/// </summary>
+	static long crits_within_one_second()
+	{
+		long most = 0;
+		foreach (double start in crit_hits_time)
+		{
+			if (start == 0) continue;
+			long count = 0;
+			foreach (double other in crit_hits_time)
+				if (other >= start && other - start <= 1.0 / 86400) count++;
+			if (count > most) most = count;
+		}
+		return most;
+	}
+
 	void OnApplicationQuit()
 	{
 		SaveLoad.SaveGame();
 	}
 
+	/// <summary>
+	/// The short form of every price and damage shown: whole numbers below 1000, then three
+	/// digits with K, M, B, T and then aa, ab, …, az, ba, … For example, 1234567 gives "1.23M".
+	/// </summary>
 	public static string double_to_string(double value)
 	{
-		return value.ToString("0");
+		if (value < 1000) return Math.Floor(value).ToString("0", CultureInfo.InvariantCulture);
+		int group = (int)Math.Floor(Math.Log10(value) / 3);
+		double scaled = value / Math.Pow(10, group * 3);
+		if (scaled >= 1000) { scaled /= 1000; group++; }
+		else if (scaled < 1) { scaled *= 1000; group--; }
+		string digits;
+		if (scaled < 10) digits = (Math.Floor(scaled * 100 + 1e-9) / 100).ToString("0.00", CultureInfo.InvariantCulture);
+		else if (scaled < 100) digits = (Math.Floor(scaled * 10 + 1e-9) / 10).ToString("0.0", CultureInfo.InvariantCulture);
+		else digits = Math.Floor(scaled + 1e-9).ToString("0", CultureInfo.InvariantCulture);
+		string suffix;
+		if (group <= 4) suffix = new[] { "", "K", "M", "B", "T" }[group];
+		else suffix = "" + (char)('a' + (group - 5) / 26) + (char)('a' + (group - 5) % 26);
+		return digits + suffix;
 	}
 
 	public static void doubleToString2(double value, ref Text text)

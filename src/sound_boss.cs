@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// The fight's sounds: a boss lost, started and beaten, and an ordinary monster's death.
+/// </summary>
 public class sound_boss : MonoBehaviour
 {
 	public AudioSource source;
@@ -13,17 +16,28 @@ public class sound_boss : MonoBehaviour
 
 	public void play_LoseBoss()
 	{
+		play(lose_clip);
 	}
 
 	public void play_NotBossKilled()
 	{
+		play(death_clips[STATIC_ATTR.monsterdeath_sound_category]);
 	}
 
 	public void play_StartBossFight()
 	{
+		play(startfight_clip);
 	}
 
 	public void play_WinBossNextLvl()
 	{
+		play(win_clip);
+	}
+
+	void play(AudioClip clip)
+	{
+		source.clip = clip;
+		source.volume = STATIC_ATTR.sound * 0.33f;
+		source.Play();
 	}
 }

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Plays a button's click, at a third of the sound setting.
+/// </summary>
 public class sound_buttons : MonoBehaviour
 {
 	public AudioSource source;
@@ -7,5 +10,8 @@ public class sound_buttons : MonoBehaviour
 
 	public void play_AnyButtonClick()
 	{
+		source.clip = clip;
+		source.volume = STATIC_ATTR.sound * 0.33f;
+		source.Play();
 	}
 }

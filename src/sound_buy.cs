@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Plays the shop's sounds at a third of the sound setting, as the other sound players do.
+/// </summary>
 public class sound_buy : MonoBehaviour
 {
 	public AudioSource source;
@@ -8,9 +11,18 @@ public class sound_buy : MonoBehaviour
 
 	public void Play_BuySound()
 	{
+		play(buy_clip);
 	}
 
 	public void Play_BOOMSound()
 	{
+		play(boom_clip);
+	}
+
+	void play(AudioClip clip)
+	{
+		source.clip = clip;
+		source.volume = STATIC_ATTR.sound * 0.33f;
+		source.Play();
 	}
 }

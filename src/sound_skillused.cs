@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Plays the sound of a tap skill being used, at a third of the sound setting.
+/// </summary>
 public class sound_skillused : MonoBehaviour
 {
 	public AudioSource source;
@@ -7,5 +10,8 @@ public class sound_skillused : MonoBehaviour
 
 	public void Play_SkillUsedSound()
 	{
+		source.clip = clip;
+		source.volume = STATIC_ATTR.sound * 0.33f;
+		source.Play();
 	}
 }

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Plays the sound of an achievement being claimed, at a third of the sound setting.
+/// </summary>
 public class sound_tasksachieves : MonoBehaviour
 {
 	public AudioSource source;
@@ -7,5 +10,8 @@ public class sound_tasksachieves : MonoBehaviour
 
 	public void Play_AchievemenCompleteSound()
 	{
+		source.clip = clip;
+		source.volume = STATIC_ATTR.sound * 0.33f;
+		source.Play();
 	}
 }
