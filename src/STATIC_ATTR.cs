@@ -61,7 +61,7 @@ public class STATIC_ATTR : MonoBehaviour
 	/// <summary>
 	/// Seconds that the next-level animation plays before it hides itself.
 	/// </summary>
-	public float nextlevelanimation_length = 2.5f;
+	const float nextlevelanimation_length = 2.5f;
 	float nextlevelanimation_timer;
 
 	/// <summary>

@@ -8,7 +8,7 @@ public class coin : MonoBehaviour
 	public static int coins_on_screen;
 	public Transform trans;
 	public double money_on_coin;
-	public float time_on_screen = 1f;
+	float time_on_screen = 1f;
 
 	void Awake()
 	{

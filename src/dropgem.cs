@@ -6,7 +6,7 @@ using UnityEngine;
 public class dropgem : MonoBehaviour
 {
 	public Transform trans;
-	public float time_on_screen = 1f;
+	float time_on_screen = 1f;
 
 	void Awake()
 	{

@@ -11,7 +11,7 @@ public class timeline : MonoBehaviour
 	/// <summary>
 	/// Seconds of a boss fight.
 	/// </summary>
-	public float fight_length = 30f;
+	const float fight_length = 30f;
 
 	void Awake()
 	{
