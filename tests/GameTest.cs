@@ -19,11 +19,12 @@ public abstract class GameTest
 		foreach (Assembly assembly in new[] { typeof(UnityEngine.Object).Assembly, typeof(spawner).Assembly })
 			foreach (Type type in assembly.GetTypes())
 			{
-				// A type initializer leaves alone the fields with no initializer or a default one.
-				if (!type.ContainsGenericParameters)
-					foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
-				if (type.TypeInitializer != null && !type.ContainsGenericParameters)
+				if (type.ContainsGenericParameters) continue;
+				// A static without an initializer keeps its value through the initializer: clear it first.
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!field.IsLiteral && !field.IsInitOnly)
+						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				if (type.TypeInitializer != null)
 				{
 					// The runtime runs a type initializer once; a method that calls it runs it again.
 					DynamicMethod reset = new DynamicMethod("reset", null, Type.EmptyTypes, type.Module, true);
