@@ -53,7 +53,9 @@ public class MercenariesTests : GameTest
 		Assert.Equal(8, (double)spawner.monster_hp);
 		Run("wait 1.1");
 		Assert.Equal(killed + 1, spawner.monsters_killed);
-		Assert.Equal(-1, (double)spawner.monster_hp);
+		Run("wait 1.5");
+		Assert.True(STATIC_ATTR.money > 990 - 155);
+		Assert.Empty(UnityEngine.Debug.errors);
 	}
 
 	[Fact]
