@@ -24,6 +24,15 @@ namespace UnityEngine
             return map[original];
         }
 
+        /// <summary>The first component of type T on an active object of the scene, or null.</summary>
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (GameObject go in Engine.objects)
+                if (go.activeInHierarchy && !go.InPrefab)
+                    foreach (Component c in go.components) if (c is T found) return found;
+            return null;
+        }
+
         /// <summary>The object leaves the scene at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
