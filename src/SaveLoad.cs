@@ -20,11 +20,12 @@ public static class SaveLoad
 		"rain_of_blades_level", "vorpal_sword_level", "smash_level", "call_to_arms_level", "wrath_of_sky_level",
 		"cash_magnet_level", "timetravel_level", "fury_level", "banner_of_light_level", "rain_of_gold_level",
 		"tapgun_bonuses_bought_flags", "tapgun_pplzdamage_bonus_percent", "nextGemRewardClaimIndex",
-		"total_monsters_killed", "total_coins_collected", "achvmnt_maxlevel", "achvmnt_chestsOpen", "achvmnt_BossesDefeated",
-		"achvmnt_BonusesCatched", "achvmnt_TapsTotal", "achvmnt_SoldiersUpgradesCount", "achvmnt_ResetWorldCount",
-		"achvmnt_CriticalHitsCount", "achvmnt_CriticalHitsInSecond", "achvmnt_BoomsUsed", "achvmnt_FreeBoostUsed",
-		"achvmnt_TasksComplete", "achvmnt_sunstonesTotalCollected", "achvmnt_TapDamageMaxAtOnce", "achvmnt_PplDPSMax",
-		"achvmnt_SpendTimeInGame", "buff_activated_flag"
+		"click_counter_count", "total_dps_count", "total_monsters_killed", "total_coins_collected",
+		"achvmnt_maxlevel", "achvmnt_chestsOpen", "achvmnt_BossesDefeated", "achvmnt_BonusesCatched", "achvmnt_TapsTotal",
+		"achvmnt_SoldiersUpgradesCount", "achvmnt_ResetWorldCount", "achvmnt_CriticalHitsCount",
+		"achvmnt_CriticalHitsInSecond", "achvmnt_BoomsUsed", "achvmnt_FreeBoostUsed", "achvmnt_TasksComplete",
+		"achvmnt_sunstonesTotalCollected", "achvmnt_TapDamageMaxAtOnce", "achvmnt_PplDPSMax", "achvmnt_SpendTimeInGame",
+		"buff_activated_flag"
 	}.Select(name => typeof(STATIC_ATTR).GetField(name))
 	.Concat(new[] { "mercs_count", "mercs_incarnation" }.Select(name => typeof(Mercenaries).GetField(name))).ToArray();
 

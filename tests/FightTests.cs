@@ -88,6 +88,7 @@ public class FightTests : GameTest
 		STATIC_ATTR.level = STATIC_ATTR.max_level = 4;
 		Host.Start("main");
 		Run("frames 1");
+		long gems = STATIC_ATTR.gems; // the first start's daily reward
 		for (int i = 0; i < 10; i++) KillMonster();
 		Assert.Equal(4, STATIC_ATTR.level);
 		Assert.Equal(5, STATIC_ATTR.max_level);
@@ -101,7 +102,7 @@ public class FightTests : GameTest
 		Assert.Contains("Next level!", Run("frames 10", "show Canvas/NextLevel"));
 		Assert.Equal(6, STATIC_ATTR.level);
 		Run("frames 180");
-		Assert.InRange(STATIC_ATTR.gems, 2, 5);
+		Assert.InRange(STATIC_ATTR.gems - gems, 2, 5);
 		Assert.False(Host.Find("Canvas/NextLevel").activeSelf);
 		Assert.Equal(0, STATIC_ATTR.bosskiled_levelcomplete_flag);
 	}

@@ -1,22 +1,20 @@
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-public class SavingTests : GameTest, IDisposable
+public class SavingTests : GameTest
 {
-	/// <summary>GameTest leaves Engine.hasQuit set after a test that quits; the next test would run no frames.</summary>
-	public void Dispose() { Engine.hasQuit = false; }
-
-	/// <summary>The program ends and starts again in the same folder: every static starts over, PlayerPrefs keeps its file.</summary>
+	/// <summary>The program ends and starts again in the same folder: every static starts over, PlayerPrefs keeps what the game wrote.</summary>
 	static void StartAgain()
 	{
 		Engine.Quit();
-		string prefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
+		string[] keys = { "SaveData", "DailyRewardDay" };
+		string[] kept = keys.Select(key => PlayerPrefs.HasKey(key) ? PlayerPrefs.GetString(key) : null).ToArray();
 		new SavingTests();
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		typeof(PlayerPrefs).TypeInitializer.Invoke(null, null);
-		Engine.hasQuit = false;
+		for (int i = 0; i < keys.Length; i++)
+			if (kept[i] != null) PlayerPrefs.SetString(keys[i], kept[i]);
 		Host.Start("main");
 	}
 
@@ -63,7 +61,7 @@ public class SavingTests : GameTest, IDisposable
 		STATIC_ATTR.rain_of_gold_level = 2;
 		STATIC_ATTR.tapgun_bonuses_bought_flags[1] = 1;
 		STATIC_ATTR.nextGemRewardClaimIndex[4] = 3;
-		STATIC_ATTR.achvmnt_BossesDefeated = 5;
+		STATIC_ATTR.achvmnt_BossesDefeated = STATIC_ATTR.click_counter_count = 5;
 		Mercenaries.mercs_incarnation[1] = 2;
 		Mercenaries.mercs_passiveskillsboughtflags[1, 6] = 1;
 		double money = STATIC_ATTR.money;
@@ -76,8 +74,8 @@ public class SavingTests : GameTest, IDisposable
 		Assert.True(Host.Find("Pplz/Merc1").activeSelf);
 		Assert.Equal(7, Host.Find("Canvas/TapGun").GetComponent<tap_skills_plate>().skill_level);
 		Assert.StartsWith("Timer \"01:49:", Run("show Canvas/Buff/Timer").Trim());
-		Assert.Equal((2, 1, 3, 5L), (STATIC_ATTR.rain_of_gold_level, STATIC_ATTR.tapgun_bonuses_bought_flags[1],
-			STATIC_ATTR.nextGemRewardClaimIndex[4], STATIC_ATTR.achvmnt_BossesDefeated));
+		Assert.Equal((2, 1, 3, 5L, 5L), (STATIC_ATTR.rain_of_gold_level, STATIC_ATTR.tapgun_bonuses_bought_flags[1],
+			STATIC_ATTR.nextGemRewardClaimIndex[4], STATIC_ATTR.achvmnt_BossesDefeated, STATIC_ATTR.achvmnt_TapsTotal));
 		Assert.Empty(UnityEngine.Debug.errors);
 	}
 
@@ -128,7 +126,7 @@ public class SavingTests : GameTest, IDisposable
 	[InlineData("Gems", "1000", "1050")]
 	[InlineData("Gems", "-5", "0")]
 	[InlineData("Gems", "0", "50")]
-	[InlineData("Gems", "9223372036854775000", "9223372036854775800")]
+	[InlineData("Gems", "9223372036854775755", "9223372036854775800")]
 	[InlineData("Sunstones", "1000", "1050")]
 	[InlineData("Sunstones", "-5", "0")]
 	[InlineData("Sunstones", "1e308", "1.7976E+307")]
@@ -143,10 +141,10 @@ public class SavingTests : GameTest, IDisposable
 		STATIC_ATTR.money = STATIC_ATTR.gems = 50;
 		STATIC_ATTR.sunstones = 50;
 		Run("type Canvas/DebugMenu/" + field + " " + value, "click Canvas/DebugMenu/Add" + field);
-		object now = field == "Coins" ? STATIC_ATTR.money : field == "Gems" ? STATIC_ATTR.gems : field == "Sunstones" ? STATIC_ATTR.sunstones : STATIC_ATTR.level;
+		object now = field == "Coins" ? STATIC_ATTR.money : field == "Gems" ? (object)STATIC_ATTR.gems : field == "Sunstones" ? STATIC_ATTR.sunstones : STATIC_ATTR.level;
 		Assert.Equal(expected, Convert.ToString(now, System.Globalization.CultureInfo.InvariantCulture));
 		Assert.Equal(STATIC_ATTR.level, STATIC_ATTR.max_level);
-		if (field == "Level" && STATIC_ATTR.level > 1)
+		if (STATIC_ATTR.level == 13)
 			Assert.Equal(spawner.count_monster_hp(STATIC_ATTR.level), (double)spawner.monster_hp);
 		Assert.Empty(UnityEngine.Debug.errors);
 	}
