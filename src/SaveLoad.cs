@@ -106,6 +106,10 @@ public static class SaveLoad
 		PASSIVE_MONEY.checkreward = earned;
 	}
 
+	/// <summary>
+	/// Deletes all saves: the game and the day of the last daily reward, so the next start is a
+	/// new game.
+	/// </summary>
 	public static void DeleteSave()
 	{
 		PlayerPrefs.DeleteAll();
