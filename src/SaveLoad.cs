@@ -107,11 +107,10 @@ public static class SaveLoad
 	}
 
 	/// <summary>
-	/// Deletes all saves: the game and the day of the last daily reward, so the next start is a
-	/// new game.
+	/// Removes the save, so the next start is a new game.
 	/// </summary>
 	public static void DeleteSave()
 	{
-		PlayerPrefs.DeleteAll();
+		PlayerPrefs.DeleteKey("SaveData");
 	}
 }

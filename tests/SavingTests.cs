@@ -176,7 +176,7 @@ public class SavingTests : GameTest
 		Assert.False(PlayerPrefs.HasKey("SaveData"));
 		StartAgain();
 		Run("frames 2");
-		Assert.Equal((0d, 1, 10L), (STATIC_ATTR.money, STATIC_ATTR.level, STATIC_ATTR.gems));
+		Assert.Equal((0d, 1, 0L), (STATIC_ATTR.money, STATIC_ATTR.level, STATIC_ATTR.gems));
 		Assert.Empty(UnityEngine.Debug.errors);
 	}
 }
