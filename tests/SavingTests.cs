@@ -90,6 +90,8 @@ public class SavingTests : GameTest
 		Engine.Quit();
 		AwayFor(3600);
 		StartAgain();
+		// The hired mercenaries now fight; their kills' coins would add to the money checked below.
+		Mercenaries.merc_damageOFF_flag = 1;
 		double earned = Math.Floor(dps * 3600 / spawner.count_monster_hp(1)) * spawner.count_reward_for_passive_kills(1);
 		Assert.Equal(money + earned, STATIC_ATTR.money);
 		string all = "Count \"+" + STATIC_ATTR.double_to_string(earned) + "\"";
