@@ -262,8 +262,9 @@ public static partial class Scenes
 		Btn("RestoreHearts", shop, sp.restore_all_hearts);
 		Btn("RestoreHeart", shop, sp.restore_1_heart);
 		Btn("Boom", shop, sp.boom_anihilate_monster);
-		Btn("CoinsVideo", shop, () => sp.offer_to_watch_video(0));
-		Btn("GemsVideo", shop, () => sp.offer_to_watch_video(1));
+		// ShowRewardedAd disables Yes while its ad runs; each new offer enables it again.
+		Btn("CoinsVideo", shop, () => sp.offer_to_watch_video(0), () => sp.lookatad_yes_button.enabled = true);
+		Btn("GemsVideo", shop, () => sp.offer_to_watch_video(1), () => sp.lookatad_yes_button.enabled = true);
 
 		// Offline earnings, the daily reward and the debug menu.
 		PASSIVE_MONEY passive = Obj<PASSIVE_MONEY>("PassiveMoney", canvas);
@@ -390,7 +391,9 @@ public static partial class Scenes
 			achievement.empty_ball_sprite = empty;
 			achievement.full_ball_sprite = full;
 			Obj<Image>("Icon", row);
+			// Hidden until a tier is reached; check_claimButton shows it.
 			Button claim = Btn("Claim", row, achievement.claimReward);
+			claim.gameObject.SetActive(false);
 			Obj<Image>("Gem", claim.gameObject);
 			Label("Text", Obj("Value", claim.gameObject));
 			Label("Description", row);

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's runtime services (UnityEngine): not Unity. Time, logging, quitting,
 // PlayerPrefs kept in a file, registered resources, input given by the host, the orthographic
-// camera, the screen and the immediate-mode GUI labels.
+// camera, the screen, the immediate-mode GUI labels and the platform's games service (Social).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -145,5 +145,43 @@ namespace UnityEngine
     {
         public readonly string tooltip;
         public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+    }
+
+    /// <summary>
+    /// The platform's games service, a sign-in service: the player signs in at once, and what is
+    /// reported is kept here and answered with success.
+    /// </summary>
+    public static class Social
+    {
+        /// <summary>Progress reported, by achievement id.</summary>
+        public static Dictionary<string, double> progress = new Dictionary<string, double>();
+        /// <summary>Scores reported, by leaderboard id.</summary>
+        public static Dictionary<string, long> scores = new Dictionary<string, long>();
+        public static SocialPlatforms.LocalUser localUser { get; } = new SocialPlatforms.LocalUser();
+
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+        {
+            Social.progress[achievementID] = progress;
+            callback(true);
+        }
+
+        public static void ReportScore(long score, string board, Action<bool> callback)
+        {
+            scores[board] = score;
+            callback(true);
+        }
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    public class LocalUser
+    {
+        public bool authenticated { get; private set; }
+        public void Authenticate(Action<bool> callback)
+        {
+            authenticated = true;
+            callback(true);
+        }
     }
 }
