@@ -18,7 +18,14 @@ public abstract class GameTest
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
 		foreach (Assembly assembly in new[] { typeof(UnityEngine.Object).Assembly, typeof(spawner).Assembly })
 			foreach (Type type in assembly.GetTypes())
-				if (type.TypeInitializer != null && !type.ContainsGenericParameters)
+			{
+				if (type.ContainsGenericParameters) continue;
+				// A static field without an initializer is not set by the type initializer: it goes
+				// back to its default first.
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!field.IsLiteral && !field.IsInitOnly)
+						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				if (type.TypeInitializer != null)
 				{
 					// The runtime runs a type initializer once; a method that calls it runs it again.
 					DynamicMethod reset = new DynamicMethod("reset", null, Type.EmptyTypes, type.Module, true);
@@ -27,6 +34,7 @@ public abstract class GameTest
 					il.Emit(OpCodes.Ret);
 					((Action)reset.CreateDelegate(typeof(Action)))();
 				}
+			}
 	}
 
 	/// <summary>Runs the example's commands, as a player types them, and returns what they print.</summary>
