@@ -20,8 +20,7 @@ public abstract class GameTest
 			foreach (Type type in assembly.GetTypes())
 			{
 				if (type.ContainsGenericParameters) continue;
-				// A static field without an initializer is not set by the type initializer: it goes
-				// back to its default first.
+				// A static without an initializer keeps its value through the initializer: clear it first.
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!field.IsLiteral && !field.IsInitOnly)
 						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
