@@ -172,6 +172,7 @@ public static partial class Scenes
 		Btn("Close", sp.want_to_buy_gems_object, () => sp.want_to_buy_gems_object.SetActive(false));
 
 		sp.Boom_wrathofthesky = Obj("Boom", canvas, false);
+		sp.Boom_wrathofthesky.AddComponent<SpriteRenderer>().sprite = Blank<Sprite>("wrath of the sky");
 		wrathofsky_deactive wrath = sp.Boom_wrathofthesky.AddComponent<wrathofsky_deactive>();
 		wrath.parentobject = sp.Boom_wrathofthesky;
 		wrath.psystem = sp.Boom_wrathofthesky.AddComponent<ParticleSystem>();
