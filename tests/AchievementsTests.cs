@@ -192,7 +192,7 @@ public class AchievementsTests : GameTest
 		Assert.InRange(Hits() - hits, 49, 51);
 		Assert.Contains("Timer \"04:58\"", Run("show Canvas/Robofinger"));
 		// The last second of the five minutes, run in full through the example.
-		Host.Find("Spawner").GetComponent<spawner>().robofinger_timer = 1;
+		Spawner.robofinger_timer = 1;
 		Run("wait 1.1");
 		Assert.Contains("Robofinger [button] image=none\n", Run("show Canvas/Robofinger").Replace("\r", ""));
 		hits = Hits();
