@@ -69,10 +69,11 @@ public class AchievementsTests : GameTest
 	{
 		Play();
 		STATIC_ATTR.total_monsters_killed = 100000;
+		long gems = STATIC_ATTR.gems;
 		Run("click Canvas/SideButtons/Stars", "frames 2");
 		for (int tier = 0; tier < 5; tier++) Run("click Canvas/Panels/Stars/Content/Row0/Claim", "frames 1");
 		Run("wait 1.5");
-		Assert.Equal(5 + 10 + 20 + 40 + 80, STATIC_ATTR.gems);
+		Assert.Equal(gems + 5 + 10 + 20 + 40 + 80, STATIC_ATTR.gems);
 		Assert.Equal(new[] { "achievement_0_0", "achievement_0_1", "achievement_0_2", "achievement_0_3", "achievement_0_4" }, Social.progress.Keys);
 		Assert.False(Host.Find("Canvas/Panels/Stars/Content/Row0/Claim").activeSelf);
 		Assert.False(Host.Find("Canvas/Panels/Stars/Content/Row0/Empty").activeSelf);
@@ -124,12 +125,13 @@ public class AchievementsTests : GameTest
 		Play(unityAds);
 		Vungle.nextCompletedView = false;
 		Advertisement.nextResult = result;
+		long gems = STATIC_ATTR.gems;
 		Run("click Canvas/Buff", "frames 1");
 		Bag("GemsVideo");
 		Run("click Canvas/Powerups/LookAtAd/Yes", "frames 30");
 		Assert.Equal(0, STATIC_ATTR.buff_activated_flag);
 		Assert.False(Host.Find("Canvas/Powerups").activeSelf);
-		Assert.Equal(0, STATIC_ATTR.gems);
+		Assert.Equal(gems, STATIC_ATTR.gems);
 		Assert.All(Debug.errors, e => Assert.Contains("failed to be shown", e));
 	}
 
@@ -137,10 +139,11 @@ public class AchievementsTests : GameTest
 	public void OfferPaysTheOfferedGemsOrCoinsOnClaimAndASecondOfferToo()
 	{
 		Play();
+		long before = STATIC_ATTR.gems;
 		Bag("GemsVideo");
 		long gems = long.Parse(Host.Find("Canvas/Powerups/GemOffer/Amount").GetComponent<UnityEngine.UI.Text>().text);
 		Run("click Canvas/Powerups/LookAtAd/Yes", "frames 1", "click Canvas/Powerups/Thanks/Claim", "wait 1.5");
-		Assert.Equal(gems, STATIC_ATTR.gems);
+		Assert.Equal(before + gems, STATIC_ATTR.gems);
 		Assert.InRange(gems, 5, 10);
 		Bag("CoinsVideo");
 		Assert.Equal("75", Host.Find("Canvas/Powerups/CoinsOffer/Amount").GetComponent<UnityEngine.UI.Text>().text);
