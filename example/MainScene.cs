@@ -217,7 +217,7 @@ public static partial class Scenes
 		}
 		for (int i = 0; i < 10; i++)
 		{
-			questions[i] = Obj("Question" + i, skills);
+			questions[i] = Obj("Question" + i, skills, false);
 			questions[i].AddComponent<Image>().sprite = Blank<Sprite>("question");
 		}
 		skills.AddComponent<check_skills_icons>().question_icons = questions;
