@@ -210,6 +210,8 @@ public static partial class Scenes
 			Obj<Image>("Icon", skill).sprite = Blank<Sprite>("skill " + i);
 			circle_line_test circle = Obj<circle_line_test>("Circle", skill);
 			circle.skill_index = i;
+			// The radius that circle_line_test gives each skill index, as its inspector value.
+			circle.radius = i == 2 || i == 7 ? 0.9333333f : i % 5 == 0 || i % 5 == 4 ? 0.6f : 0.7333333f;
 			circle.lineRenderer = circle.gameObject.AddComponent<LineRenderer>();
 			Obj<Image>("Frame", skill);
 			circle.timer_text = Label("Timer", skill);

@@ -118,7 +118,7 @@ public class TapSkillsTests : GameTest
 	public void CallToArmsAndBannerOfLightRaiseTheMercenariesDamage()
 	{
 		StartWithLevels(1, 3, 8);
-		Run("click Canvas/DebugMenuButton", "type Canvas/DebugMenu/Coins 100", "click Canvas/DebugMenu/AddCoins");
+		Run("click Canvas/DebugMenuButton", "frames 1", "type Canvas/DebugMenu/Coins 100", "click Canvas/DebugMenu/AddCoins");
 		Run("click Canvas/Panels/Swords/Merc0/Hire1", "wait 1");
 		double damage = Mercenaries.mercs_damage[0];
 		Assert.True(damage > 0);
@@ -223,7 +223,7 @@ public class TapSkillsTests : GameTest
 	public void ZeroHourMakesEveryCoolingSkillReadyForItsGems(long gems, bool cooling, long gemsLeft)
 	{
 		StartWithLevels(1, 1, 4);
-		Run("click Canvas/DebugMenuButton", "type Canvas/DebugMenu/Gems " + gems, "click Canvas/DebugMenu/AddGems");
+		Run("click Canvas/DebugMenuButton", "frames 1", "type Canvas/DebugMenu/Gems " + gems, "click Canvas/DebugMenu/AddGems");
 		if (cooling) Use(4, "click " + Skills + 1);
 		Run("wait 31", "click Canvas/SideButtons/Skillz", "click Canvas/Panels/Skillz/ZeroHour", "frames 1");
 		Assert.Equal(gemsLeft, STATIC_ATTR.gems);
