@@ -217,17 +217,17 @@ public class TapSkillsTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(25, true, 5)]
-	[InlineData(25, false, 25)]
-	[InlineData(19, true, 19)]
-	public void ZeroHourMakesEveryCoolingSkillReadyForItsGems(long gems, bool cooling, long gemsLeft)
+	[InlineData(15, true, 5, 0)]
+	[InlineData(15, false, 25, 0)]
+	[InlineData(9, true, 19, 3)]
+	public void ZeroHourMakesEveryCoolingSkillReadyForItsGems(int added, bool cooling, long gemsLeft, int status)
 	{
 		StartWithLevels(1, 1, 4);
-		Run("click Canvas/DebugMenuButton", "frames 1", "type Canvas/DebugMenu/Gems " + gems, "click Canvas/DebugMenu/AddGems");
+		Assert.Equal(10, STATIC_ATTR.gems); // the first start's daily reward
+		Run("click Canvas/DebugMenuButton", "frames 1", "type Canvas/DebugMenu/Gems " + added, "click Canvas/DebugMenu/AddGems");
 		if (cooling) Use(4, "click " + Skills + 1);
 		Run("wait 31", "click Canvas/SideButtons/Skillz", "click Canvas/Panels/Skillz/ZeroHour", "frames 1");
 		Assert.Equal(gemsLeft, STATIC_ATTR.gems);
-		int status = gems < 20 && cooling ? 3 : 0;
 		Assert.Equal(status, Circle(4).timer_status);
 		Assert.Equal(status, Circle(1).timer_status);
 	}
