@@ -172,6 +172,7 @@ public static partial class Scenes
 		Btn("Close", sp.want_to_buy_gems_object, () => sp.want_to_buy_gems_object.SetActive(false));
 
 		sp.Boom_wrathofthesky = Obj("Boom", canvas, false);
+		sp.Boom_wrathofthesky.AddComponent<SpriteRenderer>().sprite = Blank<Sprite>("wrath of the sky");
 		wrathofsky_deactive wrath = sp.Boom_wrathofthesky.AddComponent<wrathofsky_deactive>();
 		wrath.parentobject = sp.Boom_wrathofthesky;
 		wrath.psystem = sp.Boom_wrathofthesky.AddComponent<ParticleSystem>();
@@ -210,6 +211,8 @@ public static partial class Scenes
 			Obj<Image>("Icon", skill).sprite = Blank<Sprite>("skill " + i);
 			circle_line_test circle = Obj<circle_line_test>("Circle", skill);
 			circle.skill_index = i;
+			// The radius that circle_line_test gives each skill index, as its inspector value.
+			circle.radius = i == 2 || i == 7 ? 0.9333333f : i % 5 == 0 || i % 5 == 4 ? 0.6f : 0.7333333f;
 			circle.lineRenderer = circle.gameObject.AddComponent<LineRenderer>();
 			Obj<Image>("Frame", skill);
 			circle.timer_text = Label("Timer", skill);
@@ -217,7 +220,7 @@ public static partial class Scenes
 		}
 		for (int i = 0; i < 10; i++)
 		{
-			questions[i] = Obj("Question" + i, skills);
+			questions[i] = Obj("Question" + i, skills, false);
 			questions[i].AddComponent<Image>().sprite = Blank<Sprite>("question");
 		}
 		skills.AddComponent<check_skills_icons>().question_icons = questions;
@@ -263,8 +266,9 @@ public static partial class Scenes
 		Btn("RestoreHearts", shop, sp.restore_all_hearts);
 		Btn("RestoreHeart", shop, sp.restore_1_heart);
 		Btn("Boom", shop, sp.boom_anihilate_monster);
-		Btn("CoinsVideo", shop, () => sp.offer_to_watch_video(0));
-		Btn("GemsVideo", shop, () => sp.offer_to_watch_video(1));
+		// ShowRewardedAd disables Yes while its ad runs; each new offer enables it again.
+		Btn("CoinsVideo", shop, () => sp.offer_to_watch_video(0), () => sp.lookatad_yes_button.enabled = true);
+		Btn("GemsVideo", shop, () => sp.offer_to_watch_video(1), () => sp.lookatad_yes_button.enabled = true);
 
 		// Offline earnings, the daily reward and the debug menu.
 		PASSIVE_MONEY passive = Obj<PASSIVE_MONEY>("PassiveMoney", canvas);
@@ -394,7 +398,9 @@ public static partial class Scenes
 			achievement.empty_ball_sprite = empty;
 			achievement.full_ball_sprite = full;
 			Obj<Image>("Icon", row);
+			// Hidden until a tier is reached; check_claimButton shows it.
 			Button claim = Btn("Claim", row, achievement.claimReward);
+			claim.gameObject.SetActive(false);
 			Obj<Image>("Gem", claim.gameObject);
 			Label("Text", Obj("Value", claim.gameObject));
 			Label("Description", row);
