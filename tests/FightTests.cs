@@ -25,7 +25,7 @@ public class FightTests : GameTest
 		Run("frames 90");
 		Assert.Equal(chest ? 8 : 1, STATIC_ATTR.money);
 		Assert.NotSame(first, spawner.monster_public_link);
-		Assert.Equal(10, (double)spawner.monster_hp, 0);
+		Assert.Equal(STATIC_ATTR.chest_monster_flag == 1 ? 40 : 10, (double)spawner.monster_hp);
 		Assert.Empty(Debug.errors);
 	}
 
@@ -79,7 +79,7 @@ public class FightTests : GameTest
 		Assert.Equal(2, STATIC_ATTR.level);
 		Assert.Equal(2, STATIC_ATTR.max_level);
 		Assert.NotEqual(background, Run("show Background"));
-		Assert.Equal(spawner.count_monster_hp(2), (double)spawner.monster_hp);
+		Assert.Equal(spawner.count_monster_hp(2) * (STATIC_ATTR.chest_monster_flag == 1 ? 4 : 1), (double)spawner.monster_hp);
 	}
 
 	[Fact]
