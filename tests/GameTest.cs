@@ -9,13 +9,16 @@ using Xunit;
 
 /// <summary>
 /// Each test starts from a new game: the statics of the game and of the engine stand-in go back to
-/// their starting values, and PlayerPrefs is a new, empty file.
+/// their starting values, and PlayerPrefs is a new, empty file, deleted when the test ends.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
+	static readonly string prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId + ".json");
+
 	protected GameTest()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
+		File.Delete(prefs);
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
 		foreach (Assembly assembly in new[] { typeof(UnityEngine.Object).Assembly, typeof(spawner).Assembly })
 			foreach (Type type in assembly.GetTypes())
 			{
@@ -34,6 +37,11 @@ public abstract class GameTest
 					((Action)reset.CreateDelegate(typeof(Action)))();
 				}
 			}
+	}
+
+	public void Dispose()
+	{
+		File.Delete(prefs);
 	}
 
 	/// <summary>Runs the example's commands, as a player types them, and returns what they print.</summary>
