@@ -348,8 +348,6 @@ public class Mercenaries : MonoBehaviour {
 		switch (buy_count)
 		{
 		case 1:
-			// The single-hire path is the only one that activates the model. Bulk buys rely on
-			// ActivateAllBoughtMercsModels or an earlier single hire to show it.
 			if (STATIC_ATTR.money - mercs_prices[soldier_number, 0] >= 0)
 			{
 				STATIC_ATTR.money -= mercs_prices[soldier_number, 0];
@@ -369,6 +367,8 @@ public class Mercenaries : MonoBehaviour {
 				pplz_controller.ligthning_on_soldier_with_number(soldier_number);
 				PricesUpdate(soldier_number);
 				tasks.task_increase_value(1, 10);
+				if (!mercs_models[soldier_number].activeSelf)
+					mercs_models[soldier_number].SetActive(true);
 			}
 			break;
 		case 100:
@@ -379,6 +379,8 @@ public class Mercenaries : MonoBehaviour {
 				pplz_controller.ligthning_on_soldier_with_number(soldier_number);
 				PricesUpdate(soldier_number);
 				tasks.task_increase_value(1, 100);
+				if (!mercs_models[soldier_number].activeSelf)
+					mercs_models[soldier_number].SetActive(true);
 			}
 			break;
 		case 1000:
@@ -389,6 +391,8 @@ public class Mercenaries : MonoBehaviour {
 				pplz_controller.ligthning_on_soldier_with_number(soldier_number);
 				PricesUpdate(soldier_number);
 				tasks.task_increase_value(1, 1000);
+				if (!mercs_models[soldier_number].activeSelf)
+					mercs_models[soldier_number].SetActive(true);
 			}
 			break;
 		}

@@ -23,7 +23,7 @@ public class camera_ascpect_test : MonoBehaviour
     }
     public void make_new_aspect()
     {
-        cam.aspect = (float)System.Convert.ToDouble(input.text);
+        cam.aspect = (float)System.Convert.ToDouble(input.text, System.Globalization.CultureInfo.InvariantCulture);
     }
     public void reset_aspect()
     {
