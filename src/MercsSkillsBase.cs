@@ -78,7 +78,7 @@ public static class MercsSkillsBase {
 						if (j==0)
 							mercs_skillvalues[i,j,k] = MercsSkillsBase.mercs_skillbasevalues[i,k];
 						else
-							mercs_skillvalues[i,j,k] = (int)(Mathf.RoundToInt(MercsSkillsBase.mercs_skillbasevalues[i,k]*(j+1) * 0.625f));
+							mercs_skillvalues[i,j,k] = Mathf.RoundToInt(MercsSkillsBase.mercs_skillbasevalues[i,k]*(j+1) * 0.625f);
 					}
 				}
 			}

@@ -620,7 +620,7 @@ public class spawner : MonoBehaviour
         double tempdamage = Math.Ceiling((STATIC_ATTR.click_damage * (STATIC_ATTR.buff_activated_flag == 1 ? 2 : 1) + STATIC_ATTR.tapgun_bonus_total) * STATIC_ATTR.vorpal_sword_multiplier);
         // Rolls 0..10000 and divides by 100 to get 0.00 to 100.00, which is compared as a
         // percentage. A nonzero smash_multiplier replaces the normal crit chance.
-        if ((System.Math.Max(0.0f, System.Math.Min(10000.0f, (int)(rnd.Next(0, 10001)))) / 100.0f) <= ((STATIC_ATTR.smash_multiplier == 0) ? Mercenaries.crit_chance : STATIC_ATTR.smash_multiplier))
+        if ((System.Math.Max(0.0f, System.Math.Min(10000.0f, rnd.Next(0, 10001))) / 100.0f) <= ((STATIC_ATTR.smash_multiplier == 0) ? Mercenaries.crit_chance : STATIC_ATTR.smash_multiplier))
         {
             tempdamage = Math.Round(tempdamage * (Mercenaries.crit_mltpr * STATIC_ATTR.sunstone_crit_damage_mltpr));
 
@@ -644,7 +644,7 @@ public class spawner : MonoBehaviour
         // x3.
         if (STATIC_ATTR.fury_x3_value != 0 && STATIC_ATTR.fury_x4_value != 0)
         {
-            int iscritx3 = (int)rnd.Next(0, 10001);
+            int iscritx3 = rnd.Next(0, 10001);
             if (iscritx3 < STATIC_ATTR.fury_x3_value)
             {
                 tempdamage *= 2;
@@ -663,7 +663,7 @@ public class spawner : MonoBehaviour
 
 
 
-        if ((int)(STATIC_ATTR.level % 5) == 0)
+        if (STATIC_ATTR.level % 5 == 0)
         {
             tempdamage *= Mercenaries.totaldamageONBOSSESmltpr;
         }
@@ -735,7 +735,7 @@ public class spawner : MonoBehaviour
 		// Until level 140, HP grows by 1.6× per level plus 10 per level. After that it grows 1.15×
 		// per level. For example, at level 1 this gives 10 × 1 + 0 = 10. Bosses (lvl % 5 == 0) are
 		// multiplied by 10.
-		double tempresult = (10 * System.Math.Pow(1.6f, (int)Mathf.Min(lvl - 1, 139)) + (int)Mathf.Min(lvl - 1, 139) * 10) * System.Math.Pow(1.15f, (int)Mathf.Max(0, lvl - 140));
+		double tempresult = (10 * System.Math.Pow(1.6f, Mathf.Min(lvl - 1, 139)) + Mathf.Min(lvl - 1, 139) * 10) * System.Math.Pow(1.15f, Mathf.Max(0, lvl - 140));
 		int bossFlag;
 				if (lvl % 5 == 0) {
 					bossFlag = 1;
@@ -1171,7 +1171,7 @@ public class spawner : MonoBehaviour
 			// The boss tint draws rnd_num from 1 to 62. Its base-4 digits pick the R, G and B
 			// levels from values_for_color, so pure black (0) and pure white (63) are never
 			// chosen.
-			Color temp_col = new Color(values_for_color[rnd_num % 4], values_for_color[(int)(rnd_num / 4) % 4], values_for_color[(int)(rnd_num / 16) % 4]);
+			Color temp_col = new Color(values_for_color[rnd_num % 4], values_for_color[rnd_num / 4 % 4], values_for_color[rnd_num / 16 % 4]);
 			
 			for (int i = 0; i < temp_render.Length; i++)
 			{
