@@ -164,7 +164,7 @@ public class Mercenaries : MonoBehaviour {
 					summ_skillpercents+=MercsSkillsBase.mercs_skillvalues[soldier_number, mercs_incarnation[soldier_number], i];
 				}
 		}
-		mercs_owndamagemltpr[soldier_number] = ((summ_skillpercents))/100;
+		mercs_owndamagemltpr[soldier_number] = summ_skillpercents/100;
 	}
 // count totaldamagemltpr
 	public void count_totaldamagemltpr()
@@ -338,9 +338,7 @@ public class Mercenaries : MonoBehaviour {
 	}
 	public static double PriceOfOneMercWithLevel (double baseprice, int level, int current_incarnation)
 	{
-		double price = 0;
-		price = Math.Ceiling(baseprice*Math.Pow(base_for_price_growing[current_incarnation],level));
-		return price;
+		return Math.Ceiling(baseprice*Math.Pow(base_for_price_growing[current_incarnation],level));
 	}
 // ПОКУПКА СОЛДАТА, ТОЧНЕЕ ХР
 	public void BuyXsoldiers (int soldier_number, int buy_count)

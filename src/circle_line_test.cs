@@ -200,11 +200,9 @@ void Update ()
 }
 private float count_theta(float i)
 {
-	float buffer = 0;
 	// The π/2 offset starts the arc at the top of the circle. For example, i = size/4 lands at π,
 	// on the left.
-	buffer = (((i / size) * 2.0f * Mathf.PI)) + Mathf.PI / 2;
-	return buffer;
+	return (i / size) * 2.0f * Mathf.PI + Mathf.PI / 2;
 }
 private void draw_point(LineRenderer line, float theta, int i)
 {

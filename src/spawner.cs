@@ -711,7 +711,7 @@ public class spawner : MonoBehaviour
 			monster_hp = (double)monster_hp / 10;
 		
 
-        if ((STATIC_ATTR.level < 5000 || STATIC_ATTR.level > 5000))
+        if (STATIC_ATTR.level != 5000)
         {
             if (rndm == 16)
             {
@@ -730,7 +730,7 @@ public class spawner : MonoBehaviour
 	public static double count_monster_hp(int lvl)
 	{
 		double tempres = 0;
-		if (!((lvl >= 4720 && lvl <= 4720)))
+		if (lvl != 4720)
 		{
 		// Until level 140, HP grows by 1.6× per level plus 10 per level. After that it grows 1.15×
 		// per level. For example, at level 1 this gives 10 × 1 + 0 = 10. Bosses (lvl % 5 == 0) are
@@ -1386,8 +1386,6 @@ public class spawner : MonoBehaviour
 		}
 
 		void HandleShowResultBUFFVungle (AdFinishedEventArgs args){
-			 bool didCompleteAd = true;
-
             bool completed = args.IsCompletedView;
         
             // A Vungle loot ad that is skipped clears the pending reward and the panels, just as
@@ -1404,7 +1402,7 @@ public class spawner : MonoBehaviour
 				powerups_claim.SetActive(false);
 		}
             }
-            if ((completed == true) && (didCompleteAd == completed)) {
+            if (completed) {
                 if (vungle_adtype_flag == 0) {
 			UnityEngine.Debug.Log("The BUFFVungle ad was successfully shown.");
 
