@@ -125,27 +125,27 @@ public class Mercenaries : MonoBehaviour {
 	}
 	public static void fill_mercbaseprices()
 	{
-		// cge runs through the form first and then the mercenary, so entry [i,j] takes value
+		// value_index runs through the form first and then the mercenary, so entry [i,j] takes value
 		// number j*17+i. For example, mercenary 2 in form 1 takes value 19.
-		int cge = 0;
+		int value_index = 0;
 		for (int j=0; j<5; j++)
 		{
 			for (int i=0; i<17; i++)
 			{
-				mercs_baseprices[i,j] = AllPossibleStaticShit.get_mercbaseprice_value(cge);
-				cge++;
+				mercs_baseprices[i,j] = AllPossibleStaticShit.get_mercbaseprice_value(value_index);
+				value_index++;
 			}
 		}
 	}
 		public static void fill_mercbasedamages()
 	{
-		int cge = 0;
+		int value_index = 0;
 		for (int j=0; j<5; j++)
 		{
 			for (int i=0; i<17; i++)
 			{
-				mercs_basedamage[i,j] = AllPossibleStaticShit.get_mercbasedamage_value(cge);
-				cge++;
+				mercs_basedamage[i,j] = AllPossibleStaticShit.get_mercbasedamage_value(value_index);
+				value_index++;
 			}
 		}
 	}

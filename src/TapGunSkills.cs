@@ -159,23 +159,23 @@ public class TapGunSkills : MonoBehaviour {
             {
                 if (TapGunPlate.skill_level >= level_need[index])
                 {
-                    int incrampercent = 0;
+                    int increase_percent = 0;
                     // Rows 0-5 add 1 percent, rows 6-8 add 2 and row 9 adds 3. Any other index
                     // adds 0.
                     switch (index)
                     {
-                        case 0: incrampercent = 1; break;
-                        case 1: incrampercent = 1; break;
-                        case 2: incrampercent = 1; break;
-                        case 3: incrampercent = 1; break;
-                        case 4: incrampercent = 1; break;
-                        case 5: incrampercent = 1; break;
-                        case 6: incrampercent = 2; break;
-                        case 7: incrampercent = 2; break;
-                        case 8: incrampercent = 2; break;
-                        case 9: incrampercent = 3; break;
+                        case 0: increase_percent = 1; break;
+                        case 1: increase_percent = 1; break;
+                        case 2: increase_percent = 1; break;
+                        case 3: increase_percent = 1; break;
+                        case 4: increase_percent = 1; break;
+                        case 5: increase_percent = 1; break;
+                        case 6: increase_percent = 2; break;
+                        case 7: increase_percent = 2; break;
+                        case 8: increase_percent = 2; break;
+                        case 9: increase_percent = 3; break;
                     }
-                    STATIC_ATTR.tapgun_pplzdamage_bonus_percent += incrampercent;
+                    STATIC_ATTR.tapgun_pplzdamage_bonus_percent += increase_percent;
                     // The flag is set in the same step as the money is taken, so a second press
                     // fails the not-bought check.
                     STATIC_ATTR.tapgun_bonuses_bought_flags[index] = 1;

@@ -16,7 +16,7 @@ public class achievment_string : MonoBehaviour
     public double[] gift_values = new double[5];
     public int[] gem_reward = new int[5];
 
-    Text achieve_descr;//нужны чтобы менять их содержимое в зависимости от index и naxgraded_index
+    Text achieve_descr;//нужны чтобы менять их содержимое в зависимости от index и maxgraded_index
     Image[] balls = new Image[5];
     public Sprite empty_ball_sprite;
     public Sprite full_ball_sprite;
@@ -119,66 +119,66 @@ public class achievment_string : MonoBehaviour
 
     void check_achieve_descr()//чтобы текст был корректным и менялся при конечном обнолвении.
     {
-        double rgvi = 0;
+        double gift_value = 0;
         // Once every tier is claimed, the description keeps showing the final threshold.
-        if (STATIC_ATTR.nextGemRewardClaimIndex[plate_index] < gift_values.Length) { rgvi = gift_values[STATIC_ATTR.nextGemRewardClaimIndex[plate_index]]; }
-        else { rgvi = gift_values[gift_values.Length - 1]; }
+        if (STATIC_ATTR.nextGemRewardClaimIndex[plate_index] < gift_values.Length) { gift_value = gift_values[STATIC_ATTR.nextGemRewardClaimIndex[plate_index]]; }
+        else { gift_value = gift_values[gift_values.Length - 1]; }
         switch (plate_index)
         {
             case 0://игровой мир - убить n монстров
-                achieve_descr.text = "Kill " + STATIC_ATTR.double_to_string(rgvi) + " enemies";
+                achieve_descr.text = "Kill " + STATIC_ATTR.double_to_string(gift_value) + " enemies";
                 break;
             case 1://игровой мир - накопить n денег
-                achieve_descr.text = "Collect " + STATIC_ATTR.double_to_string(rgvi) + " coins";
+                achieve_descr.text = "Collect " + STATIC_ATTR.double_to_string(gift_value) + " coins";
                 break;
             case 2://игровой мир достч левелом n
-                achieve_descr.text = "Reach level " + rgvi.ToString("0");
+                achieve_descr.text = "Reach level " + gift_value.ToString("0");
                 break;
             case 3://игровой мир - Collect n sunstones
-                achieve_descr.text = "Collect " + STATIC_ATTR.double_to_string(rgvi) + " sunstones";
+                achieve_descr.text = "Collect " + STATIC_ATTR.double_to_string(gift_value) + " sunstones";
                 break;
             case 4://игровой мир - Откр. сундуки - тут просто открыть n сундуков
-                achieve_descr.text = "Open " + rgvi.ToString("0") + " chests";
+                achieve_descr.text = "Open " + gift_value.ToString("0") + " chests";
                 break;
             case 5://игровой мир - макс урон за 1 тапок n
-                achieve_descr.text = "Deal " + STATIC_ATTR.double_to_string(rgvi) + " damage in one tap";
+                achieve_descr.text = "Deal " + STATIC_ATTR.double_to_string(gift_value) + " damage in one tap";
                 break;
             case 6://игровой мир - убить n боссов
-                achieve_descr.text = "Defeat " + rgvi.ToString("0") + " bosses";
+                achieve_descr.text = "Defeat " + gift_value.ToString("0") + " bosses";
                 break;
             case 7://наемники nДПС
-                achieve_descr.text = "Reach " + STATIC_ATTR.double_to_string(rgvi) + " DPS of mercs";
+                achieve_descr.text = "Reach " + STATIC_ATTR.double_to_string(gift_value) + " DPS of mercs";
                 break;
             case 8://наемники - поймать n бонусных дроидов
-                achieve_descr.text = "Catch " + rgvi.ToString("0") + " bonus droids";
+                achieve_descr.text = "Catch " + gift_value.ToString("0") + " bonus droids";
                 break;
             case 9://наемники - ткни n раз
-                achieve_descr.text = "Tap " + STATIC_ATTR.double_to_string(rgvi) + " times total";
+                achieve_descr.text = "Tap " + STATIC_ATTR.double_to_string(gift_value) + " times total";
                 break;
             case 10://наемники - прокачать наемников n раз
-                achieve_descr.text = "Upgrade mercs " + STATIC_ATTR.double_to_string(rgvi) + " times";
+                achieve_descr.text = "Upgrade mercs " + STATIC_ATTR.double_to_string(gift_value) + " times";
                 break;
             case 11://Мета - перезапустить игровой мир n раз
                 // A threshold of 1 reads "first time".
-                achieve_descr.text = "Restart world " + ((rgvi > 1) ? (rgvi.ToString("0") + " times") : ("first time"));
+                achieve_descr.text = "Restart world " + ((gift_value > 1) ? (gift_value.ToString("0") + " times") : ("first time"));
                 break;
             case 12://время в игре
-                achieve_descr.text = "Conduct " + rgvi.ToString("0") + " hours in game";
+                achieve_descr.text = "Conduct " + gift_value.ToString("0") + " hours in game";
                 break;
             case 13://кол-во критов всего
-                achieve_descr.text = "Critical hits " + STATIC_ATTR.double_to_string(rgvi) + " times";
+                achieve_descr.text = "Critical hits " + STATIC_ATTR.double_to_string(gift_value) + " times";
                 break;
             case 14://кол-во критов в секунду
-                achieve_descr.text = rgvi.ToString("0") + " Critical hits per second";
+                achieve_descr.text = gift_value.ToString("0") + " Critical hits per second";
                 break;
             case 15://Бум n раз
-                achieve_descr.text = "Boom " + rgvi.ToString("0") + " times";
+                achieve_descr.text = "Boom " + gift_value.ToString("0") + " times";
                 break;
             case 16://бафф n раз
-                achieve_descr.text = "Buff " + rgvi.ToString("0") + " times";
+                achieve_descr.text = "Buff " + gift_value.ToString("0") + " times";
                 break;
             case 17://выполнить n заданий
-                achieve_descr.text = "Complete " + rgvi.ToString("0") + " tasks";
+                achieve_descr.text = "Complete " + gift_value.ToString("0") + " tasks";
                 break;
         }
 
@@ -224,12 +224,12 @@ public class achievment_string : MonoBehaviour
 
     void check_claimButton()
     {
-        int naxgraded_index = 0;
+        int maxgraded_index = 0;
         // Highest tier reached, or -1 if none. With thresholds 10, 100, ... and a value of 50 this
         // gives 0.
-        for (int i = 0; i < gift_values.Length; i++) { if (Current_value < gift_values[i]) { naxgraded_index = i - 1; break; } else { if (i == gift_values.Length - 1) naxgraded_index = i; } }
+        for (int i = 0; i < gift_values.Length; i++) { if (Current_value < gift_values[i]) { maxgraded_index = i - 1; break; } else { if (i == gift_values.Length - 1) maxgraded_index = i; } }
         // This branch only raises the flag; claimReward is what clears it.
-        if (STATIC_ATTR.nextGemRewardClaimIndex[plate_index] <= naxgraded_index)
+        if (STATIC_ATTR.nextGemRewardClaimIndex[plate_index] <= maxgraded_index)
         {
             STATIC_ATTR.achievment_ready_to_claim_flag = 1;
             achievement_icon.AchievementReadyToClaimIndex = plate_index;

@@ -148,10 +148,10 @@ void Update ()
 		// One extra vertex places the untruncated end point, so the arc stops at the exact
 		// fraction.
 		lineRenderer.SetVertexCount(timesize + 1);
-		for(int koncha = 0; koncha < timesize; koncha++)
+		for(int point = 0; point < timesize; point++)
 		{
-				theta = count_theta (koncha);
-			draw_point (lineRenderer, theta, koncha);
+				theta = count_theta (point);
+			draw_point (lineRenderer, theta, point);
 		}
 		if (cooldown == false) 
 		{
@@ -168,10 +168,10 @@ void Update ()
 		// At zero the full circle is drawn. Point size lands at the same angle as point 0, which
 		// closes the loop.
 		lineRenderer.SetVertexCount(size + 1);
-		for(int koncha = 0; koncha < size + 1; koncha++)
+		for(int point = 0; point < size + 1; point++)
 		{
-				theta = count_theta (koncha);
-			draw_point (lineRenderer, theta, koncha);
+				theta = count_theta (point);
+			draw_point (lineRenderer, theta, point);
 		}
 	}
 	// growth_timer swings between about 0 and 1, so the radius swings between about 1.0 and 1.2

@@ -6,7 +6,7 @@ public class tapskills_button_test : MonoBehaviour
 	private GameObject go;
 	private Text txt;
 	private circle_line_test circlelinetest;
-	private pplz PplzAttackAnimTimer;
+	private pplz pplz_controller;
 	// Use this for initialization
 	void Start () 
 	{
@@ -17,7 +17,7 @@ public class tapskills_button_test : MonoBehaviour
 		if (circlelinetest.skill_index == 8) 
 		{
 			// pplz is looked up only for skill 8, the only case that uses it.
-			PplzAttackAnimTimer = GameObject.FindGameObjectWithTag ("pplz").GetComponent<pplz> ();
+			pplz_controller = GameObject.FindGameObjectWithTag ("pplz").GetComponent<pplz> ();
 		}
 	}
 	
@@ -54,7 +54,7 @@ public class tapskills_button_test : MonoBehaviour
 					break;
 				case 8:
 					use_skill ();
-					PplzAttackAnimTimer.animate_timer = 0f;
+					pplz_controller.animate_timer = 0f;
 					break;
 				case 0:
 				case 1:
